@@ -1,0 +1,44 @@
+namespace Project_habSock3t.Components
+{
+    using global::System;
+    using global::System.Collections.Generic;
+
+    class DictionaryAdapter<TKey, TValue> : IDisposable
+    {
+        public IDictionary<TKey, TValue> Dictionary;
+
+        public DictionaryAdapter(IDictionary<TKey, TValue> Dictionary)
+        {
+            this.Dictionary = Dictionary;
+        }
+
+        public TValue TryPopValue(TKey Key)
+        {
+            TValue Ret;
+            this.Dictionary.TryGetValue(Key, out Ret);
+
+            return Ret;
+        }
+
+        public TKey TryPopKey(TValue Value)
+        {
+            TKey Ret;
+
+            foreach (KeyValuePair<TKey, TValue> Item in this.Dictionary)
+            {
+                if (Item.Value.Equals(Value))
+                {
+                    Ret = Item.Key;
+                    return Ret;
+                }
+            }
+
+            return default(TKey);
+        }
+
+        public void Dispose()
+        {
+            this.Dictionary = null;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace Project_habSock3t.Components
+{
+    class UnixTimestamp
+    {
+        public static double FromDateTime(DateTime _DateTime)
+        {
+            TimeSpan SinceEpoch = _DateTime - new DateTime(1970, 1, 1, 0, 0, 0, 0).ToLocalTime();
+            return SinceEpoch.TotalSeconds;
+        }
+
+        public static DateTime ToDateTime(double Timestamp)
+        {
+            DateTime returnTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).ToLocalTime();
+            returnTime = returnTime.AddSeconds(Timestamp);
+
+            return returnTime;
+        }
+    }
+}

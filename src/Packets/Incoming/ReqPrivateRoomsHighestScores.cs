@@ -1,0 +1,14 @@
+using Project_habSock3t.Network;
+using Project_habSock3t.Components;
+using Project_habSock3t.Packets.Outgoing;
+
+namespace Project_habSock3t.Packets.Incoming
+{
+    class ReqPrivateRoomsHighestScores : IIncomingPacketEvent
+    {
+        public void Invoke(Session _Session, IncomingPacket _Packet)
+        {
+            _Session.Send(new PrivateRooms("score"));
+        }
+    }
+}

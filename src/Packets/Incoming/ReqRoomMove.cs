@@ -1,0 +1,16 @@
+using Project_habSock3t.Components;
+using Project_habSock3t.Network;
+
+namespace Project_habSock3t.Packets.Incoming
+{
+    class ReqRoomMove : IIncomingPacketEvent
+    {
+        public void Invoke(Session _Session, IncomingPacket _Packet)
+        {
+            int X = _Packet.GetNextInt();
+            int Y = _Packet.GetNextInt();
+
+            Core.IOStreamer.AppendLog("x: " + X + "; y: " + Y);
+        }
+    }
+}

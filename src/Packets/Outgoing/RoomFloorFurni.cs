@@ -1,0 +1,33 @@
+namespace Project_habSock3t.Packets.Outgoing
+{
+    using Project_habSock3t.Components;
+    using Project_habSock3t.Habbo.Rooms;
+
+    class RoomFloorFurni : OutgoingPacket
+    {
+        public RoomFloorFurni(Room _Room)
+        {
+            //Packet part 1
+            this.AppendShort(0);
+
+            //Count
+            this.Append(1);
+
+            //Floor Furnis
+            this.Append((int)3923);
+            this.Append((byte)5);
+            this.Append((byte)10);
+            this.Append((byte)0);
+            this.Append("0.0");
+            this.Append((int)0);
+            this.Append((int)0);
+            this.Append("");
+
+            this.AppendBreak();
+
+            //Packet part 2
+            this.Append(true);
+            this.Append(1);
+        }
+    }
+}

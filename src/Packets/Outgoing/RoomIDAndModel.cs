@@ -1,0 +1,19 @@
+namespace Project_habSock3t.Packets.Outgoing
+{
+    using Project_habSock3t.Components;
+    using Project_habSock3t.Habbo.Rooms;
+
+    class RoomIDAndModel : OutgoingPacket
+    {
+        public RoomIDAndModel(Room _Room)
+        {
+            this.AppendShort(2478);
+
+            //Cast
+            this.Append(_Room.Model);
+
+            //Room ID
+            this.Append(_Room.ID);
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace Project_habSock3t.Packets.Outgoing
+{
+    using Project_habSock3t.Components;
+    using Project_habSock3t.Habbo.Users;
+
+
+    class RoomSendUserState : OutgoingPacket
+    {
+        public RoomSendUserState(User _User)
+            : base()
+        {
+            this.AppendShort(1049);
+
+            //Users online
+            this.Append(1);
+
+            this.Append(_User.ConnID);
+
+            this.Append(_User.Position.X);
+            this.Append(_User.Position.Y);
+            this.Append(_User.Position.Z + ".0");
+
+            this.Append(_User.Rotation);
+            this.Append(_User.Rotation);
+
+            string Z = "";
+            Z += "/flatctrl 4";
+            Z += "//";
+
+            this.Append(Z);
+        }
+    }
+}

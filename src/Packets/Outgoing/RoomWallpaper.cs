@@ -1,0 +1,15 @@
+namespace Project_habSock3t.Packets.Outgoing
+{
+    using Project_habSock3t.Components;
+    using Project_habSock3t.Habbo.Rooms;
+
+    class RoomWallpaper : OutgoingPacket
+    {
+        public RoomWallpaper(Room _Room)
+        {
+            this.AppendShort(285);
+            this.Append("wallpaper");
+            this.Append(_Room.Wallpaper);
+        }
+    }
+}
