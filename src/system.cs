@@ -1,3 +1,4 @@
+global using Core = Project_habSock3t.System;
 using System;
 using System.Net;
 using System.Reflection;

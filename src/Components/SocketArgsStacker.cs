@@ -1,7 +1,7 @@
 namespace Project_habSock3t.Components
 {
     using Project_habSock3t.Network;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Net.Sockets;
@@ -14,20 +14,20 @@ namespace Project_habSock3t.Components
             for(int i = Capacity; i >= 0; i--)
             {
                 SocketAsyncEventArgs Args = new SocketAsyncEventArgs();
-                Args.Completed += new EventHandler<SocketAsyncEventArgs>(GameSocket.IOCompleted);
+                Args.Completed += new EventHandler<SocketAsyncEventArgs>(System.GameSocket.IOCompleted);
 
                 Session S = new Session();
                 S.Activate();
                 Args.UserToken = S;
 
                 int Index;
-                if (GameSocket.SocketBufferStacker.TryPop(out Index))
+                if (System.GameSocket.SocketBufferStacker.TryPop(out Index))
                 {
-                    Args.SetBuffer(GameSocket.SocketBufferStacker.Buffer, Index, GameSocket.SocketBufferStacker.Buffersize);
+                    Args.SetBuffer(System.GameSocket.SocketBufferStacker.Buffer, Index, System.GameSocket.SocketBufferStacker.Buffersize);
                 }
                 else
                 {
-                    IOStreamer.AppendError("Could not give SocketAsyncEventArgs " + i + " buffer.");
+                    System.IOStreamer.AppendError("Could not give SocketAsyncEventArgs " + i + " buffer.");
                     continue;
                 }
 

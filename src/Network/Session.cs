@@ -2,7 +2,7 @@ namespace Project_habSock3t.Network
 {
     using Project_habSock3t.Components;
     using Project_habSock3t.Habbo.Users;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
     using global::System;
     using global::System.Net.Sockets;
 
@@ -80,13 +80,13 @@ namespace Project_habSock3t.Network
 
             try
             {
-                IOStreamer.AppendOutgoingPacketLog(_Packet.ToString(), this.ID);
+                System.IOStreamer.AppendOutgoingPacketLog(_Packet.ToString(), this.ID);
 
                 this.Socket.Send(_Packet.ToDeltas(), 0, _Packet.ToDeltas().Length, SocketFlags.None);
             }
             catch (Exception Exception)
             {
-                IOStreamer.AppendError("[Send(string)] " + Exception.Message);
+                System.IOStreamer.AppendError("[Send(string)] " + Exception.Message);
             }
         }
 
@@ -99,14 +99,14 @@ namespace Project_habSock3t.Network
 
             try
             {
-                IOStreamer.AppendOutgoingPacketLog(_Data, this.ID);
+                System.IOStreamer.AppendOutgoingPacketLog(_Data, this.ID);
 
                 byte[] Message = global::System.Text.Encoding.Default.GetBytes(_Data + Convert.ToChar(1));
                 this.Socket.Send(Message);
             }
             catch (Exception Exception)
             {
-                IOStreamer.AppendError("[Send(string)] " + Exception.Message);
+                System.IOStreamer.AppendError("[Send(string)] " + Exception.Message);
             }
         }
     }

@@ -2,7 +2,7 @@ namespace Project_habSock3t.Packets
 {
     using Project_habSock3t.Components;
     using Project_habSock3t.Network;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Linq;
@@ -59,8 +59,8 @@ namespace Project_habSock3t.Packets
 
             //Write Infomation
             int Outgoing = typeof(OutgoingPackets).GetFields().Count();
-            IOStreamer.AppendLog("Loaded " + this.IncomingEvents.Count + " IncomingPackets.");
-            IOStreamer.AppendLog("Loaded " + Outgoing + " OutgoingPackets.");
+            System.IOStreamer.AppendLog("Loaded " + this.IncomingEvents.Count + " IncomingPackets.");
+            System.IOStreamer.AppendLog("Loaded " + Outgoing + " OutgoingPackets.");
         }
 
         public void ProcessBytes(Session _Session, ref byte[] _Bytes)
@@ -72,7 +72,7 @@ namespace Project_habSock3t.Packets
                 String Data = global::System.Text.Encoding.Default.GetString(_Bytes);
                 if (Data.Contains("<policy-file-request/>"))
                 {
-                    IOStreamer.AppendIncomingPacketLog("Policy file request", _Session.ID);
+                    System.IOStreamer.AppendIncomingPacketLog("Policy file request", _Session.ID);
 
                     // This is the wonderfully formatted XML response to the Flash Policy File request
                     Clam = "<?xml version=\"1.0\"?>\r\n<!DOCTYPE cross-domain-policy SYSTEM \"/xml/dtds/cross-domain-policy.dtd\">\r\n<cross-domain-policy>\r\n<allow-access-from domain=\"*\" to-ports=\"*\" />\r\n</cross-domain-policy>\x0";
@@ -82,7 +82,7 @@ namespace Project_habSock3t.Packets
                 }
                 else
                 {
-                    IOStreamer.AppendIncomingPacketLog(Data, _Session.ID);
+                    System.IOStreamer.AppendIncomingPacketLog(Data, _Session.ID);
 
                     IncomingPacket Packet = new IncomingPacket(Data);
                     if(this.IncomingEvents.ContainsKey(Packet.Header))
@@ -95,13 +95,13 @@ namespace Project_habSock3t.Packets
                     }
                     else
                     {
-                        IOStreamer.AppendError("[ProcessBytes] " + Packet.Header + " not found.");
+                        System.IOStreamer.AppendError("[ProcessBytes] " + Packet.Header + " not found.");
                     }
                 }
             }
             catch(Exception Exception)
             {
-                IOStreamer.AppendError("[ProcessBytes] " + Exception.Message);
+                System.IOStreamer.AppendError("[ProcessBytes] " + Exception.Message);
             }
         }
 

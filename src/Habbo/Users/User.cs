@@ -4,7 +4,7 @@ namespace Project_habSock3t.Habbo.Users
     using Project_habSock3t.Habbo.Rooms;
     using Project_habSock3t.Packets.Outgoing;
     using Project_habSock3t.Storage.Querys;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
     using global::System;
     using global::System.Data;
 
@@ -91,7 +91,7 @@ namespace Project_habSock3t.Habbo.Users
             MySqlManager.InvokeQuery(new UpdateOnlineStateQuery(true, ID));
             MySqlManager.InvokeQuery(new UpdateIPQuery("", ID));
 
-            IOStreamer.AppendLog(Username + " login.");
+            System.IOStreamer.AppendLog(Username + " login.");
         }
 
         public void Logout()
@@ -104,15 +104,15 @@ namespace Project_habSock3t.Habbo.Users
             //Remove user from room
             if (this.RoomID != 0)
             {
-                Room Room = RoomsManager.GetOrCreateVirtualRoom(RoomID);
-                RoomsManager.ExitFromVirtualRoom(RoomID, this);
+                Room Room = System.RoomsManager.GetOrCreateVirtualRoom(RoomID);
+                System.RoomsManager.ExitFromVirtualRoom(RoomID, this);
 
                 foreach (User User in Room.AllUsers)
                 {
                     GameSocket.Sessions[User.ConnID].Send(new RoomRemoveUser(this));
                 }
             }
-            IOStreamer.AppendLog(Username + " logout.");
+            System.IOStreamer.AppendLog(Username + " logout.");
         }
     }
 }

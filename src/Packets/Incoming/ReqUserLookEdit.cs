@@ -5,7 +5,7 @@ namespace Project_habSock3t.Packets.Incoming
     using Project_habSock3t.Network;
     using Project_habSock3t.Packets.Outgoing;
     using Project_habSock3t.Storage.Querys;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
 
     class ReqUserLookEdit : IIncomingPacketEvent
     {
@@ -31,7 +31,7 @@ namespace Project_habSock3t.Packets.Incoming
                 Habbo.Rooms.Room Room = RoomsManager.GetOrCreateVirtualRoom(RoomID);
                 foreach (User User in Room.AllUsers)
                 {
-                    GameSocket.Sessions[User.ConnID].Send(new UpdateUserData(_Session.User, false));
+                    System.GameSocket.Sessions[User.ConnID].Send(new UpdateUserData(_Session.User, false));
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace Project_habSock3t.Packets.Incoming
     using Project_habSock3t.Network;
     using Project_habSock3t.Packets.Outgoing;
     using Project_habSock3t.Storage.Querys;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
 
     class ReqUserMottoEdit : IIncomingPacketEvent
     {
@@ -27,10 +27,10 @@ namespace Project_habSock3t.Packets.Incoming
             int RoomID = _Session.User.RoomID;
             if (RoomID != 0)
             {
-                Room Room = RoomsManager.GetOrCreateVirtualRoom(RoomID);
+                Room Room = System.RoomsManager.GetOrCreateVirtualRoom(RoomID);
                 foreach (User User in Room.AllUsers)
                 {
-                    GameSocket.Sessions[User.ConnID].Send(new UpdateUserData(_Session.User, false));
+                    System.GameSocket.Sessions[User.ConnID].Send(new UpdateUserData(_Session.User, false));
                 }
             }
         }

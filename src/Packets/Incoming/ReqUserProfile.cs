@@ -3,7 +3,7 @@ namespace Project_habSock3t.Packets.Incoming
     using Project_habSock3t.Components;
     using Project_habSock3t.Network;
     using Project_habSock3t.Packets.Outgoing;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
 
     class ReqUserProfile : IIncomingPacketEvent
     {

@@ -8,7 +8,7 @@ namespace Project_habSock3t.Packets.Outgoing
 {
     class PrivateRooms : OutgoingPacket
     {
-        public PrivateRooms(string _Type, object _Data)
+        public PrivateRooms(string _Type, object _Data = null)
             : base()
         {
             this.AppendShort(OutgoingPackets.PrivateRooms);

@@ -2,7 +2,7 @@ namespace Project_habSock3t.Packets.Outgoing
 {
     using Project_habSock3t.Components;
     using Project_habSock3t.Habbo.Rooms;
-    using Project_habSock3t.System;
+    using static Project_habSock3t.System;
 
     class RoomInfo : OutgoingPacket
     {

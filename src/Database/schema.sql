@@ -1,0 +1,48 @@
+-- Project habSock3t database schema
+
+CREATE TABLE IF NOT EXISTS users (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  username VARCHAR(50) NOT NULL UNIQUE,
+  motto VARCHAR(100) NOT NULL DEFAULT '',
+  avatar VARCHAR(255) NOT NULL DEFAULT '',
+  sex VARCHAR(1) NOT NULL DEFAULT 'M',
+  credits INT NOT NULL DEFAULT 0,
+  pixels INT NOT NULL DEFAULT 0,
+  points INT NOT NULL DEFAULT 0,
+  homeroom INT NOT NULL DEFAULT 0,
+  room INT NOT NULL DEFAULT 0,
+  online TINYINT(1) NOT NULL DEFAULT 0,
+  registerdate INT NOT NULL DEFAULT 0,
+  lastlogin INT NOT NULL DEFAULT 0,
+  ip VARCHAR(45) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE IF NOT EXISTS rooms (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(50) NOT NULL,
+  owner INT NOT NULL,
+  category INT NOT NULL DEFAULT 0,
+  model VARCHAR(50) NOT NULL,
+  description VARCHAR(255) NOT NULL DEFAULT '',
+  type VARCHAR(10) NOT NULL DEFAULT 'private',
+  visitors INT NOT NULL DEFAULT 0,
+  visitors_max INT NOT NULL DEFAULT 25,
+  state INT NOT NULL DEFAULT 0,
+  score INT NOT NULL DEFAULT 0,
+  event_category INT NOT NULL DEFAULT 0,
+  landscape VARCHAR(10) NOT NULL DEFAULT '0.0',
+  wall INT NOT NULL DEFAULT 0,
+  floor INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS models (
+  name VARCHAR(50) NOT NULL PRIMARY KEY,
+  heightmap TEXT NOT NULL,
+  relativemap TEXT NOT NULL,
+  door_x INT NOT NULL,
+  door_y INT NOT NULL,
+  door_r INT NOT NULL
+);
+
+INSERT IGNORE INTO models (name, heightmap, relativemap, door_x, door_y, door_r) VALUES
+  ('model_a', 'xxxxx[13]x0000[13]00000[13]x0000[13]x0000[13]', 'xxxxx[13]x0000[13]00000[13]x0000[13]x0000[13]', 0, 2, 2);
