@@ -69,7 +69,7 @@ namespace Project_habSock3t.Packets
             {
                 String Clam = default(String);
 
-                String Data = global::System.Text.Encoding.Default.GetString(_Bytes);
+                String Data = global::System.Text.Encoding.Latin1.GetString(_Bytes);
                 if (Data.Contains("<policy-file-request/>"))
                 {
                     System.IOStreamer.AppendIncomingPacketLog("Policy file request", _Session.ID);
