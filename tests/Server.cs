@@ -92,6 +92,16 @@ namespace Project_habSock3t.Tests
             return Convert.ToInt32(Sql(_Command + "; SELECT LAST_INSERT_ID()", _Values));
         }
 
+        public int AddUser(string _Username)
+        {
+            return Insert("INSERT INTO users (username) VALUES (@0)", _Username);
+        }
+
+        public int AddRoom(string _Name, int _Owner, int _Category = 0, int _Score = 0, int _Visitors = 0, int _Event = 0)
+        {
+            return Insert("INSERT INTO rooms (name, owner, model, category, score, visitors, event_category) VALUES (@0, @1, 'model_a', @2, @3, @4, @5)", _Name, _Owner, _Category, _Score, _Visitors, _Event);
+        }
+
         // Signs the user in through the website's stand-in, from an address of its own
         public string SignIn(string _Username)
         {
@@ -199,6 +209,48 @@ namespace Project_habSock3t.Tests
                     return Packet;
                 }
             }
+        }
+
+        // The rooms of the PrivateRooms list that answers this request
+        public List<int> Rooms(int _Header, params object[] _Values)
+        {
+            Send(_Header, _Values);
+            var Packet = Receive(2871);
+            Packet.Int();
+            Packet.Str();
+            var Rooms = new List<int>();
+            for (int Count = Packet.Int(); Rooms.Count < Count;)
+            {
+                Rooms.Add(Packet.Int());
+                Packet.Bool();
+                Packet.Str();
+                Packet.Int();
+                Packet.Str();
+                for (int i = 0; i < 3; i++)
+                {
+                    Packet.Int();
+                }
+                Packet.Str();
+                for (int i = 0; i < 10; i++)
+                {
+                    Packet.Int();
+                }
+                Packet.Str();
+                Packet.Bool();
+                Packet.Bool();
+            }
+            Assert.False(Packet.Bool());
+            Assert.True(Packet.Ended);
+            return Rooms;
+        }
+
+        // Into the room: its model and maps, then its users and info
+        public void Enter(int _RoomID)
+        {
+            Send(2882, _RoomID);
+            Receive(2465);
+            Send(690);
+            Receive(2267);
         }
 
         // Whether the server closes the connection before the timeout

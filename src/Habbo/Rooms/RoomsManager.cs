@@ -15,6 +15,7 @@ namespace Project_habSock3t.Habbo.Rooms
             Room VirtualRoom = GetOrCreateVirtualRoom(_RoomID);
 
             VirtualRoom.AllUsers.Remove(_User);
+            Core.MySqlManager.InvokeQuery(new UpdateVisitorsQuery(VirtualRoom.AllUsers.Count, _RoomID));
 
             Core.IOStreamer.AppendLog("User " + _User.Username + " exit from room " + _RoomID + ".");
 
@@ -31,6 +32,7 @@ namespace Project_habSock3t.Habbo.Rooms
             Room VirtualRoom = GetOrCreateVirtualRoom(_RoomID);
 
             VirtualRoom.AllUsers.Add(_User);
+            Core.MySqlManager.InvokeQuery(new UpdateVisitorsQuery(VirtualRoom.AllUsers.Count, _RoomID));
 
             Core.IOStreamer.AppendLog("User " + _User.Username + " enter on room " + _RoomID + ".");
         }
