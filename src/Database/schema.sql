@@ -46,3 +46,16 @@ CREATE TABLE IF NOT EXISTS models (
 
 INSERT IGNORE INTO models (name, heightmap, relativemap, door_x, door_y, door_r) VALUES
   ('model_a', 'xxxxx[13]x0000[13]00000[13]x0000[13]x0000[13]', 'xxxxx[13]x0000[13]00000[13]x0000[13]x0000[13]', 0, 2, 2);
+
+CREATE TABLE IF NOT EXISTS favourites (
+  user_id INT NOT NULL,
+  room_id INT NOT NULL,
+  PRIMARY KEY (user_id, room_id)
+);
+
+CREATE TABLE IF NOT EXISTS recent_rooms (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  user_id INT NOT NULL,
+  room_id INT NOT NULL,
+  UNIQUE KEY (user_id, room_id)
+);

@@ -184,5 +184,37 @@ namespace Project_habSock3t.Habbo.Rooms
 
             return NewList;
         }
+
+        public List<Room> GetFavouriteRooms(int _UserID)
+        {
+            List<Room> NewList = new List<Room>();
+
+            DataTable Table = (DataTable)Core.MySqlManager.GetObject(new GetFavouriteRoomsQuery(_UserID)).Output;
+            if (Table != null)
+            {
+                foreach (DataRow Row in Table.Rows)
+                {
+                    NewList.Add(new Room(Row));
+                }
+            }
+
+            return NewList;
+        }
+
+        public List<Room> GetRecentRooms(int _UserID)
+        {
+            List<Room> NewList = new List<Room>();
+
+            DataTable Table = (DataTable)Core.MySqlManager.GetObject(new GetRecentRoomsQuery(_UserID)).Output;
+            if (Table != null)
+            {
+                foreach (DataRow Row in Table.Rows)
+                {
+                    NewList.Add(new Room(Row));
+                }
+            }
+
+            return NewList;
+        }
     }
 }

@@ -76,6 +76,7 @@ namespace Project_habSock3t.Habbo.Users
 
             //Store
             MySqlManager.InvokeQuery(new UpdateRoomIDQuery(RoomID, ID));
+            MySqlManager.InvokeQuery(new AddRecentRoomQuery(ID, RoomID));
         }
 
         public void Login(int _ConnID)

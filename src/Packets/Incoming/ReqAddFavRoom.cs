@@ -1,5 +1,6 @@
 using Project_habSock3t.Network;
 using Project_habSock3t.Components;
+using Project_habSock3t.Storage.Querys;
 
 namespace Project_habSock3t.Packets.Incoming
 {
@@ -8,7 +9,7 @@ namespace Project_habSock3t.Packets.Incoming
         public void Invoke(Session _Session, IncomingPacket _Packet)
         {
              int String = _Packet.GetNextInt();
-             System.IOStreamer.AppendLog(String.ToString());
+             System.MySqlManager.InvokeQuery(new AddFavouriteRoomQuery(_Session.User.ID, String));
         }
     }
 }

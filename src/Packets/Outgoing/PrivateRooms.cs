@@ -56,6 +56,14 @@ namespace Project_habSock3t.Packets.Outgoing
                 case "events":
                     Rooms = Core.RoomsManager.GetEvents(int.Parse((string)_Data));
                     break;
+
+                case "favs":
+                    Rooms = Core.RoomsManager.GetFavouriteRooms((int)_Data); // ID
+                    break;
+
+                case "recent":
+                    Rooms = Core.RoomsManager.GetRecentRooms((int)_Data); // ID
+                    break;
             }
 
             this.Append(Rooms.Count);
