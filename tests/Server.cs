@@ -253,6 +253,20 @@ namespace Project_habSock3t.Tests
             Receive(2267);
         }
 
+        // What a user inside is told of a newcomer: its session's id
+        public int Newcomer(int _UserID)
+        {
+            var RoomUser = Receive(111);
+            Assert.Equal(1, RoomUser.Int());
+            Assert.Equal(_UserID, RoomUser.Int());
+            RoomUser.Str();
+            RoomUser.Str();
+            RoomUser.Str();
+            int ConnID = RoomUser.Int();
+            Assert.Equal(ConnID, Receive(1049).Skip(1).Int());
+            return ConnID;
+        }
+
         // Whether the server closes the connection before the timeout
         public bool Closed()
         {
@@ -295,6 +309,12 @@ namespace Project_habSock3t.Tests
         {
             Position += 4;
             return Bytes[Position - 4] << 24 | Bytes[Position - 3] << 16 | Bytes[Position - 2] << 8 | Bytes[Position - 1];
+        }
+
+        public Packet Skip(int _Ints)
+        {
+            Position += 4 * _Ints;
+            return this;
         }
 
         public bool Bool()

@@ -11,6 +11,8 @@ namespace Project_habSock3t.Packets.Incoming
             string Action = _Packet.GetNextString();
             string Data1 = _Packet.GetNextString();
             string Data2 = _Packet.GetNextString();
+
+            System.IOStreamer.AppendDarkLog("Client action: " + Action + " " + Data1 + " " + Data2);
         }
     }
 }

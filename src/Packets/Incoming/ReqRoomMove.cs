@@ -11,6 +11,14 @@ namespace Project_habSock3t.Packets.Incoming
             int Y = _Packet.GetNextInt();
 
             Core.IOStreamer.AppendLog("x: " + X + "; y: " + Y);
+
+            _Session.User.Position.X = X;
+            _Session.User.Position.Y = Y;
+
+            foreach (Habbo.Users.User u in Core.RoomsManager.GetOrCreateVirtualRoom(_Session.User.RoomID).AllUsers)
+            {
+                Core.GameSocket.Sessions[u.ConnID].Send(new Outgoing.RoomSendUserState(_Session.User));
+            }
         }
     }
 }

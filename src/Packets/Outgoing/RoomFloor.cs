@@ -9,7 +9,7 @@ namespace Project_habSock3t.Packets.Outgoing
         {
             this.AppendShort(285);
             this.Append("floor");
-            this.Append(_Room.Wallpaper);
+            this.Append(_Room.Floor);
         }
     }
 }
