@@ -137,6 +137,7 @@ namespace Project_habSock3t.Tests
         {
             Process.Kill();
             Process.WaitForExit();
+            Directory.Delete(Folder, true);
         }
     }
 
