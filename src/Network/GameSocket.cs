@@ -5,6 +5,7 @@ namespace Project_habSock3t.Network
     using global::System.Collections.Concurrent;
     using global::System.Net;
     using global::System.Net.Sockets;
+    using global::System.Text;
 
     class GameSocket
     {
@@ -82,7 +83,7 @@ namespace Project_habSock3t.Network
 
             while (End - Start >= 4)
             {
-                int Length = (Buffer[Start] == '<') ? End - Start - 4 : (Buffer[Start] << 24) | (Buffer[Start + 1] << 16) | (Buffer[Start + 2] << 8) | Buffer[Start + 3];
+                int Length = (Buffer[Start] == '<') ? End - Start - 4 : Decoders.Bit24(Encoding.Latin1.GetString(Buffer, Start, 4));
                 if (Length < 0 || End - Start - 4 < Length)
                 {
                     break;
