@@ -14,6 +14,11 @@ namespace Project_habSock3t.Habbo.Rooms
         {
             Room VirtualRoom = GetOrCreateVirtualRoom(_RoomID);
 
+            if (VirtualRoom == null)
+            {
+                return;
+            }
+
             VirtualRoom.AllUsers.Remove(_User);
             Core.MySqlManager.InvokeQuery(new UpdateVisitorsQuery(VirtualRoom.AllUsers.Count, _RoomID));
 

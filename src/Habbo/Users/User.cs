@@ -108,9 +108,12 @@ namespace Project_habSock3t.Habbo.Users
                 Room Room = System.RoomsManager.GetOrCreateVirtualRoom(RoomID);
                 System.RoomsManager.ExitFromVirtualRoom(RoomID, this);
 
-                foreach (User User in Room.AllUsers)
+                if (Room != null)
                 {
-                    GameSocket.Sessions[User.ConnID].Send(new RoomRemoveUser(this));
+                    foreach (User User in Room.AllUsers)
+                    {
+                        GameSocket.Sessions[User.ConnID].Send(new RoomRemoveUser(this));
+                    }
                 }
             }
             System.IOStreamer.AppendLog(Username + " logout.");

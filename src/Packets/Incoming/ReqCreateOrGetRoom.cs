@@ -20,9 +20,12 @@ namespace Project_habSock3t.Packets.Incoming
 
                 Core.RoomsManager.ExitFromVirtualRoom(_Session.User.RoomID, _Session.User);
 
-                foreach (Habbo.Users.User u in VirtualRoom.AllUsers)
+                if (VirtualRoom != null)
                 {
-                    Core.GameSocket.Sessions[u.ConnID].Send(new RoomRemoveUser(_Session.User));
+                    foreach (Habbo.Users.User u in VirtualRoom.AllUsers)
+                    {
+                        Core.GameSocket.Sessions[u.ConnID].Send(new RoomRemoveUser(_Session.User));
+                    }
                 }
             }
 
