@@ -15,7 +15,7 @@ namespace Project_habSock3t.Components
             var Timestamp = DateTime.Now;
 
             Console.ForegroundColor = ConsoleColor.White;
-            Console.Write(Timestamp.ToString("(dd/MM/yyyy hh-mm-ss) ").Replace("-", ":"));
+            Console.Write(Timestamp.ToString("(dd/MM/yyyy HH-mm-ss) ").Replace("-", ":"));
         }
 
 		public void AppendLog(string _Text)
@@ -84,7 +84,7 @@ namespace Project_habSock3t.Components
             // Save
             var Timestamp = DateTime.Now;
 
-            File.AppendAllText("Errors.log", Timestamp.ToString("(dd/MM/yyyy hh-mm-ss) ").Replace("-", ":") + _Text);
+            File.AppendAllText("Errors.log", Timestamp.ToString("(dd/MM/yyyy HH-mm-ss) ").Replace("-", ":") + _Text);
             File.AppendAllText("Errors.log", Environment.NewLine + Environment.NewLine);
         }
     }
