@@ -48,7 +48,7 @@ namespace Project_habSock3t.Storage
                     Stream.Push(Query);
                 }
 
-                for (int i = 0; i <= Stream.Querys.Count; i++)
+                while (Stream.Querys.Count > 0)
                 {
                     Stack.Push(Stream.Pop());
                 }
