@@ -25,7 +25,7 @@ namespace Project_habSock3t.Components
             }
             catch
             {
-                return 1;
+                throw;
             }
         }
 
