@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public InitRoom(Room _Room)
         {
-            this.AppendShort(3225);
+            this.AppendShort(OutgoingPackets.InitRoom);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public LoadHotel()
         {
-            this.AppendShort(740);
+            this.AppendShort(OutgoingPackets.LoadHotel);
         }
     }
 }

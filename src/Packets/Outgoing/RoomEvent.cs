@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public RoomEvent(Room _Room)
         {
-            this.AppendShort(2537);
+            this.AppendShort(OutgoingPackets.RoomEvent);
             this.Append("-1");
         }
     }

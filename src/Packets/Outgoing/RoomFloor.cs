@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public RoomFloor(Room _Room)
         {
-            this.AppendShort(285);
+            this.AppendShort(OutgoingPackets.RoomLandscape);
             this.Append("floor");
             this.Append(_Room.Floor);
         }

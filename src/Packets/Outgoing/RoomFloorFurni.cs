@@ -8,7 +8,7 @@ namespace Project_habSock3t.Packets.Outgoing
         public RoomFloorFurni(Room _Room)
         {
             //Packet part 1
-            this.AppendShort(0);
+            this.AppendShort(OutgoingPackets.RoomFloorFurni);
 
             //Count
             this.Append(1);

@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public RoomHeightmap(RoomModel _RoomModel)
         {
-            this.AppendShort(3861);
+            this.AppendShort(OutgoingPackets.RoomHeightmap);
             this.Append(_RoomModel.Heightmap);
         }
     }

@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public RoomIDAndModel(Room _Room)
         {
-            this.AppendShort(2478);
+            this.AppendShort(OutgoingPackets.RoomIDAndModel);
 
             //Cast
             this.Append(_Room.Model);

@@ -9,7 +9,7 @@ namespace Project_habSock3t.Packets.Outgoing
         public RoomInfo(Room _Room)
         {
             //Start
-            this.AppendShort(2267);
+            this.AppendShort(OutgoingPackets.RoomInfo);
 
             //Room Level Part 1
             this.Append(true);

@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public RoomLandscape(Room _Room)
         {
-            this.AppendShort(285);
+            this.AppendShort(OutgoingPackets.RoomLandscape);
             this.Append("landscape");
             this.Append(_Room.Landscape);
         }

@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public RoomRelativemap(RoomModel _RoomModel)
         {
-            this.AppendShort(2465);
+            this.AppendShort(OutgoingPackets.RoomRelativemap);
             this.Append(_RoomModel.Relativemap);
         }
     }

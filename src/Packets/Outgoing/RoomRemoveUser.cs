@@ -8,7 +8,7 @@ namespace Project_habSock3t.Packets.Outgoing
         public RoomRemoveUser(User _User)
             : base()
         {
-            this.AppendShort(2216);
+            this.AppendShort(OutgoingPackets.RemoveRoomUser);
             this.Append(_User.ConnID.ToString());
         }
     }

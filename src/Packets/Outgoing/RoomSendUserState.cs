@@ -9,7 +9,7 @@ namespace Project_habSock3t.Packets.Outgoing
         public RoomSendUserState(User _User)
             : base()
         {
-            this.AppendShort(1049);
+            this.AppendShort(OutgoingPackets.RoomSendUserState);
 
             //Users online
             this.Append(1);

@@ -8,7 +8,7 @@ namespace Project_habSock3t.Packets.Outgoing
         public RoomUser(User _User)
             : base()
         {
-            this.AppendShort(111);
+            this.AppendShort(OutgoingPackets.RoomUsers);
             this.Append(1);
 
             this.Append(_User.ID);

@@ -8,7 +8,7 @@ namespace Project_habSock3t.Packets.Outgoing
         public RoomUsers(Room _Room)
             : base()
         {
-            this.AppendShort(111);
+            this.AppendShort(OutgoingPackets.RoomUsers);
             this.Append(_Room.AllUsers.Count);
 
             foreach (var _User in _Room.AllUsers)

@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public RoomWallpaper(Room _Room)
         {
-            this.AppendShort(285);
+            this.AppendShort(OutgoingPackets.RoomLandscape);
             this.Append("wallpaper");
             this.Append(_Room.Wallpaper);
         }

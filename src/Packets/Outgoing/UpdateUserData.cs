@@ -8,7 +8,7 @@ namespace Project_habSock3t.Packets.Outgoing
         public UpdateUserData(User _User, bool _Local)
             : base()
         {
-            this.AppendShort(34);
+            this.AppendShort(OutgoingPackets.UpdateUserData);
 
             if (_Local)
             {

@@ -6,7 +6,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public UserCredits(int _Credits)
         {
-            this.AppendShort(1923);
+            this.AppendShort(OutgoingPackets.UserCredits);
             this.Append(_Credits + ".0");
         }
     }

@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public UserData(User _User)
         {
-            this.AppendShort(811);
+            this.AppendShort(OutgoingPackets.UserData);
 
             //User Data
             this.Append(_User.ID);

@@ -6,7 +6,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public UserPixels(int _Pixels)
         {
-            this.AppendShort(2466);
+            this.AppendShort(OutgoingPackets.UserPixels);
 
             this.Append(_Pixels);
             this.Append(0);

@@ -8,7 +8,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public UserProfile(User _User)
         {
-            this.AppendShort(3668);
+            this.AppendShort(OutgoingPackets.UserProfile);
 
             //1st part - Definitely user data
             this.Append(_User.ID);

@@ -7,7 +7,7 @@ namespace Project_habSock3t.Packets.Outgoing
     {
         public UserVIP(User _User)
         {
-            this.AppendShort(2817);
+            this.AppendShort(OutgoingPackets.UserVIP);
 
             this.Append("club_habbo");
             this.Append(2);
