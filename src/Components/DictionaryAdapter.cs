@@ -22,14 +22,11 @@ namespace Project_habSock3t.Components
 
         public TKey TryPopKey(TValue Value)
         {
-            TKey Ret;
-
             foreach (KeyValuePair<TKey, TValue> Item in this.Dictionary)
             {
                 if (Item.Value.Equals(Value))
                 {
-                    Ret = Item.Key;
-                    return Ret;
+                    return Item.Key;
                 }
             }
 

@@ -17,16 +17,12 @@ namespace Project_habSock3t.Components
         {
             try
             {
-                //Short length
-                short _Length = (short)_Number;
-
-                //Append
-                this.AppendDeltas(BitConverter.GetBytes((short)_Length), true);
+                this.AppendDeltas(BitConverter.GetBytes((short)_Number), true);
             }
             catch { }
         }
 
-        public new void Append(int _Number)
+        public void Append(int _Number)
         {
             try
             {
@@ -35,7 +31,7 @@ namespace Project_habSock3t.Components
             catch { }
         }
 
-        public new void Append(bool _Bool)
+        public void Append(bool _Bool)
         {
             try
             {
@@ -85,7 +81,7 @@ namespace Project_habSock3t.Components
         {
             //Header Length as bytes
             List<byte> BMessageLength = new List<byte>();
-            BMessageLength.AddRange(BitConverter.GetBytes((int)this.Message.Count));
+            BMessageLength.AddRange(BitConverter.GetBytes(this.Message.Count));
 
             //Invert to send packet length (Int32 uses deltas backwards)
             BMessageLength.Reverse();

@@ -12,10 +12,7 @@ namespace Project_habSock3t.Components
 
         public static DateTime ToDateTime(double Timestamp)
         {
-            DateTime returnTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).ToLocalTime();
-            returnTime = returnTime.AddSeconds(Timestamp);
-
-            return returnTime;
+            return new DateTime(1970, 1, 1, 0, 0, 0, 0).ToLocalTime().AddSeconds(Timestamp);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Project_habSock3t.Packets.Incoming
         {
             _Session.Send(new UserCredits(_Session.User.Credits));
             _Session.Send(new UserPixels(_Session.User.Pixels));
-            _Session.Send(new global::Project_habSock3t.Packets.Outgoing.UserVIP(_Session.User));
+            _Session.Send(new UserVIP(_Session.User));
         }
     }
 }

@@ -14,13 +14,13 @@ namespace Project_habSock3t.Packets.Outgoing
             this.Append(1);
 
             //Floor Furnis
-            this.Append((int)3923);
-            this.Append((byte)5);
-            this.Append((byte)10);
-            this.Append((byte)0);
+            this.Append(3923);
+            this.Append(5);
+            this.Append(10);
+            this.Append(0);
             this.Append("0.0");
-            this.Append((int)0);
-            this.Append((int)0);
+            this.Append(0);
+            this.Append(0);
             this.Append("");
 
             this.AppendBreak();

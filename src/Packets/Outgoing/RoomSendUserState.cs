@@ -23,11 +23,7 @@ namespace Project_habSock3t.Packets.Outgoing
             this.Append(_User.Rotation);
             this.Append(_User.Rotation);
 
-            string Z = "";
-            Z += "/flatctrl 4";
-            Z += "//";
-
-            this.Append(Z);
+            this.Append("/flatctrl 4//");
         }
     }
 }

@@ -23,8 +23,7 @@ namespace Project_habSock3t.Packets.Outgoing
             this.Append(0);
 
             //2nd part - Seconds since last login
-            DateTime Time = DateTime.Now;
-            TimeSpan LastLogin = Time.ToLocalTime() - _User.LastLogin.ToLocalTime();
+            TimeSpan LastLogin = DateTime.Now.ToLocalTime() - _User.LastLogin.ToLocalTime();
             string Timespan = LastLogin.TotalSeconds.ToString();
             this.Append(int.Parse(Timespan.Split(',', '.')[0]));
         }
