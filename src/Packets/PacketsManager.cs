@@ -39,11 +39,11 @@ namespace Project_habSock3t.Packets
 
                 if (Item.GetInterfaces().Contains(typeof(IIncomingPacketEvent)))
                 {
-                    var Type = Item.GetConstructor(new Type[0]);
+                    var Constructor = Item.GetConstructor(new Type[0]);
 
-                    if (Type != null)
+                    if (Constructor != null)
                     {
-                        IIncomingPacketEvent Instance = (Type.Invoke(new Object[0])) as IIncomingPacketEvent;
+                        IIncomingPacketEvent Instance = (Constructor.Invoke(new Object[0])) as IIncomingPacketEvent;
 
                         int Header = GetHeader(Instance);
                         if (!this.IncomingEvents.ContainsKey(Header))
@@ -67,18 +67,16 @@ namespace Project_habSock3t.Packets
         {
             try
             {
-                String Clam = default(String);
-
                 String Data = global::System.Text.Encoding.Latin1.GetString(_Bytes);
                 if (Data.Contains("<policy-file-request/>"))
                 {
                     System.IOStreamer.AppendIncomingPacketLog("Policy file request", _Session.ID);
 
                     // This is the wonderfully formatted XML response to the Flash Policy File request
-                    Clam = "<?xml version=\"1.0\"?>\r\n<!DOCTYPE cross-domain-policy SYSTEM \"/xml/dtds/cross-domain-policy.dtd\">\r\n<cross-domain-policy>\r\n<allow-access-from domain=\"*\" to-ports=\"*\" />\r\n</cross-domain-policy>\x0";
+                    String Policy = "<?xml version=\"1.0\"?>\r\n<!DOCTYPE cross-domain-policy SYSTEM \"/xml/dtds/cross-domain-policy.dtd\">\r\n<cross-domain-policy>\r\n<allow-access-from domain=\"*\" to-ports=\"*\" />\r\n</cross-domain-policy>\x0";
 
                     // This sends our formatted XML response
-                    _Session.Send(Clam);
+                    _Session.Send(Policy);
                 }
                 else
                 {

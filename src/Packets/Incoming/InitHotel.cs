@@ -16,8 +16,8 @@ namespace Project_habSock3t.Packets.Incoming
                 _Session.UpdateSessionProgress(ProgressType.PolicyRequest);
 
                 // Temp
-                var IPBecauseIHaveABugInMyGameSocket = _Session.Socket.RemoteEndPoint.ToString().Split(':')[0];
-                var User = System.UsersManager.Authenticate(IPBecauseIHaveABugInMyGameSocket);
+                var IP = _Session.Socket.RemoteEndPoint.ToString().Split(':')[0];
+                var User = System.UsersManager.Authenticate(IP);
 
                 if (User != null)
                 {

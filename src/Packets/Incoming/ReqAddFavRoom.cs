@@ -8,8 +8,8 @@ namespace Project_habSock3t.Packets.Incoming
     {
         public void Invoke(Session _Session, IncomingPacket _Packet)
         {
-             int String = _Packet.GetNextInt();
-             System.MySqlManager.InvokeQuery(new AddFavouriteRoomQuery(_Session.User.ID, String));
+             int RoomID = _Packet.GetNextInt();
+             System.MySqlManager.InvokeQuery(new AddFavouriteRoomQuery(_Session.User.ID, RoomID));
         }
     }
 }

@@ -8,8 +8,8 @@ namespace Project_habSock3t.Packets.Incoming
     {
         public void Invoke(Session _Session, IncomingPacket _Packet)
         {
-             string Events = _Packet.GetNextString();
-             _Session.Send(new PrivateRooms("events", Events));
+             string Category = _Packet.GetNextString();
+             _Session.Send(new PrivateRooms("events", Category));
         }
     }
 }

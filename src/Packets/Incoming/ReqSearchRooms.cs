@@ -8,9 +8,9 @@ namespace Project_habSock3t.Packets.Incoming
     {
         public void Invoke(Session _Session, IncomingPacket _Packet)
         {
-            string Rooms = _Packet.GetNextString();
+            string Text = _Packet.GetNextString();
 
-            _Session.Send(new PrivateRooms("search", Rooms));
+            _Session.Send(new PrivateRooms("search", Text));
         }
     }
 }
