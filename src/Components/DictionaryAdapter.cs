@@ -12,7 +12,7 @@ namespace Project_habSock3t.Components
             this.Dictionary = Dictionary;
         }
 
-        public TValue TryPopValue(TKey Key)
+        public TValue TryGetValue(TKey Key)
         {
             TValue Ret;
             this.Dictionary.TryGetValue(Key, out Ret);
@@ -20,7 +20,7 @@ namespace Project_habSock3t.Components
             return Ret;
         }
 
-        public TKey TryPopKey(TValue Value)
+        public TKey TryGetKey(TValue Value)
         {
             foreach (KeyValuePair<TKey, TValue> Item in this.Dictionary)
             {

@@ -107,7 +107,7 @@ namespace Project_habSock3t.Packets
         {
             using (DictionaryAdapter<String, int> Adapter = new DictionaryAdapter<String, int>(this.IncomingEventsInfo))
             {
-                return Adapter.TryPopValue(_Event.GetType().Name);
+                return Adapter.TryGetValue(_Event.GetType().Name);
             }
         }
     }
