@@ -1,7 +1,7 @@
 // Stand-in for the hotel's website, which can't be had here: signing in there sets the player's
 // address in users.ip, and the game server then logs in whoever connects from that address.
 // Creates the user where missing. Reads the database settings of Configs.habdata in the working directory.
-// Use: dotnet run ../stubs/signin.cs -- USERNAME ADDRESS   (from the folder that holds Configs.habdata)
+// Use: dotnet run --file ../stubs/signin.cs -- USERNAME ADDRESS   (from the folder that holds Configs.habdata)
 #:package MySql.Data@26.10.0
 
 using System;
